@@ -105,7 +105,7 @@ namespace DistScreening
             #region otevření okna s výsledky
             var res = new ResultsVM
             {
-                PupilRowVM = _vmPupils,
+                Pupils = _vmPupils,
                 HodnoceniSkoly = skoreSkola,
                 HodnoceniAktivniUceni = skoreAktivniUceni,
                 HodnoceniSyncAsync = skoreSyncAsync

@@ -14,7 +14,7 @@ namespace DistScreening
             InitializeComponent();
             _vm = vm;
             this.DataContext = vm;
-            ucResult.dataGridPupils.DataContext = vm.PupilRowVM;
+            ucResult.dataGridPupils.DataContext = vm.Pupils;
             ucResult.closeAction = () =>
             {
                 Close();

@@ -4,7 +4,7 @@ namespace DistScreening
 {
     public class ResultsVM
     {
-        public PupilsVM PupilRowVM { get; set; }
+        public PupilsVM Pupils { get; set; }
         public float HodnoceniSkoly { get; set; }
 
         public string HodnoceniSkolyText
