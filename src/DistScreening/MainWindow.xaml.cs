@@ -145,31 +145,25 @@ namespace DistScreening
         {
             #region save
 
-            var pupilsData = _vmPupils.Rows.Select(row => new Tuple<string, int, int>(row.Identifikace, row.Soukromi, row.Prokrastinace)).ToList();
             using (var fs = File.Create("pupilsHistory.txt"))
             using (var writer = new BinaryWriter(fs))
             {
-                writer.Write(pupilsData.Count);
-                foreach (var pupil in pupilsData)
+                writer.Write(_vmPupils.Rows.Count);
+                foreach (var pupil in _vmPupils.Rows)
                 {
-                    writer.Write(pupil.Item1 ?? string.Empty);
-                    writer.Write(pupil.Item2);
-                    writer.Write(pupil.Item3);
+                    writer.Write(pupil.Identifikace ?? string.Empty);
+                    writer.Write(pupil.Soukromi);
+                    writer.Write(pupil.Prokrastinace);
                 }
             }
 
-            var schoolData = new List<int>();
-            schoolData.Add(_vmSchool.Socio);
-            schoolData.Add(_vmSchool.Support);
-            schoolData.Add(_vmSchool.TimeMgmt);
-            schoolData.Add(_vmSchool.Cognitive);
             using (var fs = File.Create("classHistory.txt"))
             using (var writer = new BinaryWriter(fs))
             {
-                foreach (var value in schoolData)
-                {
-                    writer.Write(value);
-                }
+                writer.Write(_vmSchool.Socio);
+                writer.Write(_vmSchool.Support);
+                writer.Write(_vmSchool.TimeMgmt);
+                writer.Write(_vmSchool.Cognitive);
             }
             #endregion
         }
